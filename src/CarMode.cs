@@ -1,0 +1,8 @@
+/// <summary>
+/// Ignition state, posted with "Klemme15".
+/// </summary>
+public enum CarMode {
+	Off,
+	IgnitionOn,
+	EngineOn
+}

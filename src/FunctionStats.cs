@@ -1,0 +1,4 @@
+public enum FunctionStats {
+	Active,
+	Inactive
+}

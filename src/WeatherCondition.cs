@@ -1,0 +1,8 @@
+/// <summary>
+/// Posted with "Weather".
+/// </summary>
+public enum WeatherCondition {
+	Sunny,
+	Rainy,
+	Snowing
+}
