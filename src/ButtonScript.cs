@@ -14,13 +14,16 @@ public class ButtonScript : MonoBehaviour {
 
 	private bool aButtonIsPressed;
 	private Color originalColor;
+	private Color otherOriginalColor;
 	private Color highlightColor = new Color(0.24f, 0.24f, 0.24f, 1.0f);
 	private bool _changePos;
 
 	void Awake () 
 	{ 
-		// Stored once so OnMouseExit can restore the colour after highlighting.
+		// Stored once so OnMouseExit can restore the colours after highlighting.
 		originalColor = transform.renderer.material.color;
+		if (otherGameObjectToHighlight != null)
+			otherOriginalColor = otherGameObjectToHighlight.renderer.material.color;
 		NotificationCenter.DefaultCenter().AddObserver(this, "ButtonIsPressed");
 		aButtonIsPressed = false;
 		_changePos = false;
@@ -71,7 +74,7 @@ public class ButtonScript : MonoBehaviour {
 		else
 		{
 			if(otherGameObjectToHighlight!=null)
-				otherGameObjectToHighlight.renderer.material.color = originalColor;
+				otherGameObjectToHighlight.renderer.material.color = otherOriginalColor;
 		}
 	}
 

@@ -40,7 +40,7 @@ public class CameraManager : MonoBehaviour
         while( t < 1.0f )
         {
             // Scaled by TransitionTime, e.g. 0.5 seconds makes t reach 1 in half a second.
-            t += Time.deltaTime * (Time.timeScale / TransitionTime);
+            t += Time.deltaTime / TransitionTime;
 
             // Slerp clamps t above 1, so the final frame lands exactly on the viewpoint.
             transform.localPosition = Vector3.Slerp( startPos, 

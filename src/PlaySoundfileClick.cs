@@ -15,13 +15,13 @@ public class PlaySoundfileClick : MonoBehaviour {
 		Debug.Log("Play");
 		// Both messages play this object's AudioSource, differing only in pitch. Play restarts a
 		// clip that is still playing.
-		audio.pitch = 2.65f;
+		audio.pitch = 2.1f;
 		audio.Play();
 	}
 	
 	void PlayAudio_click_high (Notification msg) {
 		Debug.Log("Play");
-		audio.pitch = 2.1f;
+		audio.pitch = 2.65f;
 		audio.Play();
 	}
 	

@@ -142,7 +142,7 @@ public class JobTests : PanelTest {
 		Assert.True(Vector3.Distance(button.position, rest - new Vector3(0, 0, 0.02f)) < 0.001f);
 		AudioSource sound = Find("Click Sound").GetComponent<AudioSource>();
 		Assert.True(sound.isPlaying);
-		Assert.Equal(2.65f, sound.pitch);
+		Assert.Equal(2.1f, sound.pitch);
 		Assert.Equal("LED off", MaterialOf("LED Dual"));
 		Run("send Button Dual OnMouseUp", "send Button Dual OnMouseExit", "wait 0.3");
 		Assert.Equal("LED on", MaterialOf("LED Dual"));
@@ -195,7 +195,7 @@ public class JobTests : PanelTest {
 		Run("scroll Knob Left 2");
 		Assert.Equal("23.5°C", TextOf("Temperature Left"));
 		Assert.Equal("23.5°C", TextOf("Temperature Right"));
-		Assert.Equal(2.1f, Find("Click Sound").GetComponent<AudioSource>().pitch);
+		Assert.Equal(2.65f, Find("Click Sound").GetComponent<AudioSource>().pitch);
 
 		Run("click Button FanStrength", "scroll Knob Left -1");
 		Assert.True(Shown("Fan Strength Driver 1"));
