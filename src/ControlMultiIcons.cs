@@ -121,7 +121,7 @@ public class ControlMultiIcons : MonoBehaviour {
 	}
 	
 	void Klemme15(Notification msg) {
-		klemme15 = (CarMode)(int)msg.data;
+		klemme15 = (CarMode)msg.data;
 		// Only IgnitionOn and EngineOn count as on. Any other mode fades to the off colour and
 		// hides the separator.
 		if (klemme15 == CarMode.IgnitionOn || klemme15 == CarMode.EngineOn) {
@@ -137,7 +137,7 @@ public class ControlMultiIcons : MonoBehaviour {
 	}
 	
 	void ActiveContent(Notification msg) {
-		sendedActiveContent = (LedName)(int)msg.data;
+		sendedActiveContent = (LedName)msg.data;
 		if(sendedActiveContent == currentFunction) { 
 			// Sending the same function again toggles between enlarged and original size. Any
 			// other function resets to original.

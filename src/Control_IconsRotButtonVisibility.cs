@@ -15,7 +15,7 @@ public class Control_IconsRotButtonVisibility : MonoBehaviour {
 	}
 	
 	void ActiveContent (Notification msg) {
-		LedName learnedFunction = (LedName)(int)msg.data;
+		LedName learnedFunction = (LedName)msg.data;
 		// Visible only while the announced active content equals this object's function.
 		if(learnedFunction == currentFunction) {
 			renderer.enabled = true;

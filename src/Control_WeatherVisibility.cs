@@ -10,7 +10,7 @@ public class Control_WeatherVisibility : MonoBehaviour {
 	}
 	
 	void Weather (Notification msg) {
-		WeatherCondition learnedWeather = (WeatherCondition)(int)msg.data;
+		WeatherCondition learnedWeather = (WeatherCondition)msg.data;
 		// Visible only while the announced weather equals this object's condition.
 		renderer.enabled = learnedWeather == currentWeather;
 	}
