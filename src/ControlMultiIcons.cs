@@ -29,7 +29,7 @@ public class ControlMultiIcons : MonoBehaviour {
 	
 	// Scale;
 	private bool changeSize;
-	private Vector3 multiIocn_changeSizeTarget;
+	private Vector3 multiIcon_changeSizeTarget;
 	private Vector3 multiIcon_changeSizeEnlarged;
 	private Vector3 multiIcon_changeSizeOriginal;
 	
@@ -64,7 +64,7 @@ public class ControlMultiIcons : MonoBehaviour {
 		NotificationCenter.DefaultCenter().AddObserver(this,"AC_off");
 		NotificationCenter.DefaultCenter().AddObserver(this,"ActiveContent");
 		multiIcon_changeSizeOriginal = transform.localScale;
-		multiIocn_changeSizeTarget = multiIcon_changeSizeOriginal;
+		multiIcon_changeSizeTarget = multiIcon_changeSizeOriginal;
 		// The enlarged size is 1.5 times the original, e.g. a scale of (1,1,1) becomes
 		// (1.5,1.5,1.5).
 		multiIcon_changeSizeEnlarged = multiIcon_changeSizeOriginal * 1.5f;
@@ -141,15 +141,15 @@ public class ControlMultiIcons : MonoBehaviour {
 		if(sendedActiveContent == currentFunction) { 
 			// Sending the same function again toggles between enlarged and original size. Any
 			// other function resets to original.
-			if(multiIocn_changeSizeTarget == multiIcon_changeSizeOriginal) {
-				multiIocn_changeSizeTarget = multiIcon_changeSizeEnlarged;
+			if(multiIcon_changeSizeTarget == multiIcon_changeSizeOriginal) {
+				multiIcon_changeSizeTarget = multiIcon_changeSizeEnlarged;
 			}
 			else {
-				multiIocn_changeSizeTarget = multiIcon_changeSizeOriginal;
+				multiIcon_changeSizeTarget = multiIcon_changeSizeOriginal;
 			}
 		}
 		else {
-			multiIocn_changeSizeTarget = multiIcon_changeSizeOriginal;
+			multiIcon_changeSizeTarget = multiIcon_changeSizeOriginal;
 		}
 		changeSize = true;
 	}
@@ -219,8 +219,8 @@ public class ControlMultiIcons : MonoBehaviour {
 	}
 	
 	void enlargeObject() {
-		transform.localScale = Vector3.Slerp (transform.localScale, multiIocn_changeSizeTarget, Time.deltaTime * 6f);
-		float distance = Vector3.Distance (transform.localScale, multiIocn_changeSizeTarget);
+		transform.localScale = Vector3.Slerp (transform.localScale, multiIcon_changeSizeTarget, Time.deltaTime * 6f);
+		float distance = Vector3.Distance (transform.localScale, multiIcon_changeSizeTarget);
 		// Scaling stops within 0.01 of the target scale.
 		if(distance <= 0.01) {
 			changeSize = false;
