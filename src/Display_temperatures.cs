@@ -125,11 +125,11 @@ public class Display_temperatures : MonoBehaviour {
 	
 	
 	string generateTemperatureString(float t) {
-		float tempLeft = Mathf.Floor(t);
+		float wholeDegrees = Mathf.Floor(t);
 		// For example, 21.5 gives floor 21 and fraction 0.5 * 10 = 5, so the text is "21.5°C".
-		float tempRight = (t - tempLeft) * 10;
+		float tenths = (t - wholeDegrees) * 10;
 		
-		return (tempLeft.ToString()+"."+tempRight.ToString()+"°C");
+		return (wholeDegrees.ToString()+"."+tenths.ToString()+"°C");
 	}
 			
 		
