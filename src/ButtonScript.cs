@@ -42,7 +42,7 @@ public class ButtonScript : MonoBehaviour {
 	{
 		posUnclicked = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 		// Pressed position is the rest position pushed 0.02 units along negative z.
-		posClicked = new Vector3(0, 0, 0) + new Vector3(posUnclicked[0], posUnclicked[1], posUnclicked[2] - 0.02f);
+		posClicked = new Vector3(posUnclicked[0], posUnclicked[1], posUnclicked[2] - 0.02f);
 	}
 
 	// Use this for initialization
