@@ -5,7 +5,6 @@ using System;
 namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime = Engine.FrameStep;
-		public static float timeScale = 1;
 	}
 
 	public static class Debug {
